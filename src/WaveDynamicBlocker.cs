@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[RequireComponent(typeof(GameObject))]
+[ExecuteInEditMode]
+public class WaveDynamicBlocker : MonoBehaviour {
+	public GameObject BlockingObject;
+	private Transform BlockingObjectTrans;
+	private Material mat;
+
+	void Start() {
+		BlockingObjectTrans = BlockingObject.transform;
+
+		if(mat == null) {
+			Renderer r	 = GetComponent<Renderer>();
+			// Shared, so every renderer using this material receives the blocker position.
+			mat				 = r.sharedMaterial;
+		}
+	}
+
+	/// <summary>
+	/// Called for each camera that renders this object.
+	/// </summary>
+	void OnWillRenderObject() {
+		mat.SetVector("_WorldBlockerPosition", BlockingObjectTrans.position);
+	}
+}
