@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameData : MonoBehaviour {
+	public string mainMenuSceneName = "MainMenu";
+	public string gameSceneName = "Game";
+	public int totalCoins;
+}
