@@ -21,7 +21,7 @@ public class ParkTimer : MonoBehaviour {
 		timeLeft = 0;
 	}
 
-	// Hiding the timer stops it, so that a broken parking starts over.
+	// Hiding the timer stops it, so a broken parking starts over.
 	void OnDisable() {
 		WrongParking();
 	}

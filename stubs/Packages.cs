@@ -1,6 +1,6 @@
 // Stand-ins for outside packages that no registry serves: the debug-drawing add-on (from its callers),
-// the vehicle input controller, the video ad service (the video counts as watched at once) and two
-// packages named only in usings.
+// the vehicle input controller, the video ad service (a video counts as watched at once) and two
+// namespaces named only in usings.
 using System;
 using UnityEngine;
 using N = System.Numerics;

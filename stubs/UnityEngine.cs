@@ -58,7 +58,6 @@ public class Component {
 	public bool CompareTag(string tag) => gameObject.tag == tag;
 	public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-	// Calls the method, public or not, if there is one.
 	internal void Call(string method, object value = null) {
 		var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		m?.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
@@ -85,7 +84,7 @@ public class AudioSource : Behaviour {
 public class Sprite { }
 public class Material {
 	readonly Dictionary<string, object> values = new();
-	T Get<T>(string name) => values.TryGetValue(name, out object value) ? (T)value : default;
+	T Get<T>(string name) => (T)values.GetValueOrDefault(name, default(T));
 	public void SetColor(string name, Color value) => values[name] = value;
 	public Color GetColor(string name) => Get<Color>(name);
 	public void SetVector(string name, Vector4 value) => values[name] = value;
@@ -149,7 +148,7 @@ public static class Engine {
 	static readonly Dictionary<IEnumerator, float> coroutines = new();
 	static float now;
 
-	// Start once, then Update, on each behaviour of each active object, then the coroutines due.
+	// Start once, then Update, on each active object's behaviours; then the coroutines due.
 	public static void Frame(float seconds, KeyCode key = KeyCode.None) {
 		Time.deltaTime = seconds;
 		now += seconds;
@@ -164,7 +163,6 @@ public static class Engine {
 			Resume(routine);
 	}
 
-	// Empties the scene, for the tests.
 	public static void Clear() {
 		scene.Clear();
 		coroutines.Clear();
