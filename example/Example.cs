@@ -1,18 +1,18 @@
-// One scene of the game built in code, for the tests.
+// The start: a scene of the game built in code, and one short play in it.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
 using ZenmerexGames;
 using ZenmerexGames.Menus;
 
-public static class GameScene {
+public static class Example {
 	public static GameObject car, water;
 	public static GameMenuButtons[] buttons = new GameMenuButtons[4];
 	public static GetFreeCointButton freeCoin;
 	public static WelteTix_ShowGameIcons icons;
 
-	// Tagged with its name; what an Awake or OnEnable reads is set while the object is hidden.
-	static GameObject New(string name, bool active = true) {
+	// Tagged with its name; what Awake or OnEnable reads is set while the object is hidden.
+	public static GameObject New(string name, bool active = true) {
 		var go = new GameObject(name) { tag = name };
 		go.SetActive(active);
 		return go;
@@ -56,5 +56,31 @@ public static class GameScene {
 		icons.Icons = new[] { new Sprite(), new Sprite() };
 		icons.PackageNames = new[] { "com.example.one", "com.example.two" };
 		panel.SetActive(true);
+	}
+
+	static void Main() {
+		Build();
+		Engine.Frame(0);
+		GameManager game = GameManager.instance;
+		ParkSpot[] spots = Singleton<LevelManager>.instance.parkSpots;
+		Collider body = car.GetComponent<Collider>();
+		foreach (ParkHitBox box in spots[0].ParkHitBox)
+			box.gameObject.SendMessage("OnTriggerEnter", body);
+		for (int second = 1; second <= 3; second++) {
+			spots[0].gameObject.SendMessage("OnTriggerStay", body);
+			Engine.Frame(1);
+			Console.WriteLine($"parked for {second} s: {game.state.currentState}");
+		}
+		buttons[2].OnPointerClick(null);
+		Console.WriteLine($"won as {game.gameOverType}; NextLevel shows the second spot: {spots[1].gameObject.activeSelf}");
+		car.SendMessage("OnTriggerEnter", water.GetComponent<Collider>());
+		Console.WriteLine("into the water: " + game.gameOverType);
+		water.SendMessage("OnWillRenderObject");
+		Console.WriteLine("water blocked at " + water.GetComponent<Renderer>().sharedMaterial.GetVector("_WorldBlockerPosition"));
+		freeCoin.OnPointerClick(null);
+		Console.WriteLine("coins: " + Singleton<GameData>.instance.totalCoins);
+		icons.ClickOnIcon();
+		buttons[0].OnPointerClick(null);
+		Console.WriteLine("MainMenu loads " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 	}
 }

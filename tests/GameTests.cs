@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using ZenmerexGames;
 using ZenmerexGames.Menus;
-using static GameScene;
+using static Example;
 using static GameManager;
 using static GameManager.GameState;
 
@@ -12,36 +12,34 @@ using static GameManager.GameState;
 
 public class GameTests {
 	readonly StringWriter output = new();
-	readonly GameManager game;
+	GameManager game => GameManager.instance;
 	readonly ParkSpot spot;
 
 	public GameTests() {
 		Engine.Clear();
 		Console.SetOut(output);
 		Build();
-		game = GameManager.instance;
 		(spot = Singleton<LevelManager>.instance.parkSpots[0]).gameObject.SetActive(true);
 		Engine.Frame(0);
 	}
 
 	void Is(GameState state) => Assert.Equal(state, game.state.currentState);
 
-	static Collider Tagged(string tag) => new GameObject(tag) { tag = tag }.AddComponent<Collider>();
-
 	[Fact]
 	public void Water() {
-		Collider waterBody = water.GetComponent<Collider>();
-		car.SendMessage("OnTriggerEnter", waterBody);
+		void Resume() {
+			game.state.currentState = GameInProgress;
+			Engine.Frame(1);
+		}
+		car.SendMessage("OnTriggerEnter", water.GetComponent<Collider>());
 		Is(GameOver);
 		Assert.Equal(GameOverType.OffRoad, game.gameOverType);
-		game.state.currentState = GameInProgress;
-		Engine.Frame(1);
+		Resume();
 		Is(GameOver);
-		car.SendMessage("OnTriggerExit", waterBody);
-		game.state.currentState = GameInProgress;
-		Engine.Frame(1);
+		car.SendMessage("OnTriggerExit", water.GetComponent<Collider>());
+		Resume();
 		Is(GameInProgress);
-		car.SendMessage("OnTriggerEnter", Tagged("TurnAround"));
+		car.SendMessage("OnTriggerEnter", New("TurnAround").AddComponent<Collider>());
 		Assert.True(game.TurnAroundGO.activeSelf);
 	}
 
@@ -52,18 +50,24 @@ public class GameTests {
 		Collider body = car.GetComponent<Collider>();
 		body.GetComponent<Rigidbody>().velocity = Vector3.forward;
 		void Shows(Color color) => Assert.Equal(color, spot.meshRenderer[0].sharedMaterial.GetColor("_Color"));
+		void Box(int i, string message) => spot.ParkHitBox[i].gameObject.SendMessage(message, body);
 		void Stay(Color color) {
 			spot.gameObject.SendMessage("OnTriggerStay", body);
 			Shows(color);
 		}
 
-		spot.ParkHitBox[0].gameObject.SendMessage("OnTriggerEnter", body);
+		Box(0, "OnTriggerEnter");
+		Box(1, "OnTriggerEnter");
+		Stay(Color.green);
+		Engine.Frame(2);
+		Box(1, "OnTriggerExit");
 		Stay(Color.yellow);
 		Assert.False(timer.activeSelf);
-		spot.ParkHitBox[1].gameObject.SendMessage("OnTriggerEnter", body);
+		Box(1, "OnTriggerEnter");
 		Stay(Color.green);
 		Engine.Frame(2);
 		Stay(Color.green);
+		Is(GameInProgress);
 		Engine.Frame(1);
 		Is(GameOver);
 		Assert.Equal(GameOverType.Parked, game.gameOverType);
@@ -75,7 +79,7 @@ public class GameTests {
 		Stay(Color.green);
 		Assert.True(arrows[0].activeSelf && !arrows[1].activeSelf);
 
-		spot.gameObject.SendMessage("OnTriggerExit", Tagged("Trailer"));
+		spot.gameObject.SendMessage("OnTriggerExit", New("Trailer").AddComponent<Collider>());
 		Assert.False(spot.ParkingText.activeSelf);
 		spot.gameObject.SendMessage("OnTriggerExit", body);
 		Assert.True(spot.ParkingText.activeSelf);
@@ -98,8 +102,9 @@ public class GameTests {
 
 		Singleton<LevelManager>.instance.currentMission = 0;
 		game.state.currentState = GameOver;
+		menu.SetActive(true);
 		buttons[2].OnPointerClick(null);
-		Assert.False(spot.gameObject.activeSelf);
+		Assert.False(spot.gameObject.activeSelf || menu.activeSelf);
 		Is(GameInProgress);
 		buttons[2].OnPointerClick(null);
 		Assert.True(spot.gameObject.activeSelf);
