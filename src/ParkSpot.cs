@@ -120,6 +120,7 @@ public class ParkSpot : MonoBehaviour {
     {
         SetParkSpotColor(goodParkedColor);
         ParkingText.SetActive(false);
+        GameHud.instance.ToggleCameraHelp(false);
         
         // With a gear-based controller the timer runs only in gear 0. In any other gear it is
         // hidden and the gear shift arrow is shown.
@@ -162,7 +163,6 @@ public class ParkSpot : MonoBehaviour {
                 }
             }
         }
-        GameHud.instance.ToggleCameraHelp(false);
     }
     protected virtual void BadParked(Collider other, bool wrongDirection)
     {

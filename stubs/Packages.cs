@@ -1,4 +1,4 @@
-// Stand-ins for outside packages that no registry serves: the debug-drawing add-on (from its callers),
+// Stand-ins for outside packages that no registry serves: the debug-drawing add-on,
 // the vehicle input controller, the video ad service (a video counts as watched at once) and two
 // namespaces named only in usings.
 using System;

@@ -9,13 +9,12 @@ using N = System.Numerics;
 namespace UnityEngine;
 
 public class GameObject {
-	public string name, tag = "Untagged";
+	public string tag = "Untagged";
 	public bool activeSelf { get; private set; } = true;
 	public Transform transform { get; }
 	internal readonly List<Component> components = new();
 
 	public GameObject(string name) {
-		this.name = name;
 		transform = new Transform { gameObject = this };
 		Engine.scene.Add(this);
 	}

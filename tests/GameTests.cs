@@ -77,7 +77,7 @@ public class GameTests {
 		Assert.False(timer.activeSelf);
 		(game.currentCar.axisCarController = car.GetComponent<AxisCarController>()).inputGear = 1;
 		Stay(Color.green);
-		Assert.True(arrows[0].activeSelf && !arrows[1].activeSelf);
+		Assert.True(arrows[0].activeSelf && !arrows[1].activeSelf && GameHud.instance.cameraHelp.activeSelf);
 
 		spot.gameObject.SendMessage("OnTriggerExit", New("Trailer").AddComponent<Collider>());
 		Assert.False(spot.ParkingText.activeSelf);
