@@ -13,7 +13,7 @@ public class WelteTix_ShowGameIcons : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        IMG = this.GetComponent<Image>() as Image;
+        IMG = this.GetComponent<Image>();
         IMG.enabled = true;
         ShowNewIcon();
     }
@@ -32,7 +32,7 @@ public class WelteTix_ShowGameIcons : MonoBehaviour
         // OnEnable runs before Start, so IMG may still be unassigned here.
         if (IMG == null)
         {
-            IMG = this.GetComponent<Image>() as Image;
+            IMG = this.GetComponent<Image>();
             IMG.enabled = true;
         }
         IMG.sprite = Icons[CurrentIcon];
