@@ -11,9 +11,8 @@ public class WaveDynamicBlocker : MonoBehaviour {
 		BlockingObjectTrans = BlockingObject.transform;
 
 		if(mat == null) {
-			Renderer r	 = GetComponent<Renderer>();
 			// Shared, so every renderer using this material receives the blocker position.
-			mat				 = r.sharedMaterial;
+			mat = GetComponent<Renderer>().sharedMaterial;
 		}
 	}
 
