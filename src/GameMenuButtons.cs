@@ -4,7 +4,7 @@ using ZenmerexGames.Menus;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
-public class GameMenuButtons : MonoBehaviour, IPointerClickHandler, IEventSystemHandler 
+public class GameMenuButtons : MonoBehaviour, IPointerClickHandler
 {
     public ButtonType buttonType = ButtonType.MainMenu;
     public KeyCode hotkey = KeyCode.None;

@@ -4,8 +4,7 @@ namespace UnityEngine.UI {
 }
 
 namespace UnityEngine.EventSystems {
-	public interface IEventSystemHandler { }
-	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+	public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
 	public class PointerEventData { }
 }
 
