@@ -3,11 +3,9 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
 using WelbeVel;
-using System;
 using CnControls;
 public class GetFreeCointButton : MonoBehaviour, IPointerClickHandler {
 
-	static Action acq;
 	public void OnPointerClick (PointerEventData eventData)
 	{
 		// The coin is granted only when the ad handler invokes this callback.
